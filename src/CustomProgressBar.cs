@@ -73,7 +73,7 @@ namespace UpdatePackage
 
       //Set variables to default values
       m_clrValue = Color.LimeGreen;
-      m_Brush = new Pen(m_clrValue).Brush;
+      m_Brush = new SolidBrush(m_clrValue);
       m_Maximum = 100;
       m_Minimum = 0;
       m_Value = 0;
@@ -129,10 +129,10 @@ namespace UpdatePackage
       } // get
       set
       {
-        if (value > m_Maximum)
+        if (value < m_Value)
         {
-          m_Value = m_Maximum;
-        } // if (value > m_Maximum)
+          m_Value = value;
+        } // if (value < m_Value)
 
         m_Maximum = value;
 
@@ -158,10 +158,10 @@ namespace UpdatePackage
       } // get
       set
       {
-        if (value < m_Minimum)
+        if (value > m_Value)
         {
-          m_Value = m_Minimum;
-        } // if (value < m_Minimum)
+          m_Value = value;
+        } // if (value > m_Value)
 
         m_Minimum = value;
 

@@ -113,6 +113,8 @@ namespace UpdatePackage.Tests
     {
       Start("<UpdateDescription_en>" + string.Join("\n", Enumerable.Range(1, 300).Select(i => "Line " + i)) + "</UpdateDescription_en>");
       PrintDocument printDocument = (PrintDocument)typeof(StartPageUC).GetField("m_PrintDocument", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page<StartPageUC>());
+      // The printer chosen in the print dialog is the one the document prints on.
+      Assert.Same(printDocument.PrinterSettings, ((PrintDialog)typeof(StartPageUC).GetField("m_PrintDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Page<StartPageUC>())).PrinterSettings);
 
       // The document's own events, as PrintDocument.Print raises them, without a printer.
       Func<int> print = () =>
@@ -168,6 +170,11 @@ namespace UpdatePackage.Tests
       page.m_pbarUpdateProgress.Value = -1;
       Assert.Equal(37, page.m_pbarUpdateProgress.Value);
       Assert.Equal("30%", page.m_lblUpdateProgressPercentage.Text);
+
+      page.m_pbarUpdateProgress.Maximum = 200;
+      Assert.Equal(37, page.m_pbarUpdateProgress.Value);
+      page.m_pbarUpdateProgress.Maximum = 10;
+      Assert.Equal(10, page.m_pbarUpdateProgress.Value);
     }
 
     [Fact]
