@@ -215,7 +215,7 @@ namespace UpdatePackage
         /// Shows progress as a whole percentage, truncated rather than rounded: Value 37 of Maximum
         /// 120 gives 30.83, shown as "30%".
         /// </summary>
-        private void m_pbarCustom_ValueChanged(object sender, EventArgs e)
+        private void m_pbarUpdateProgress_ValueChanged(object sender, EventArgs e)
         {
             // Multiplying by 1.0 forces floating-point division. Integer division would show 0%
             // until Value reaches Maximum.
@@ -233,7 +233,7 @@ namespace UpdatePackage
             {
                 // Hooked up only outside the designer, after InitializeComponent has created the
                 // bar.
-                m_pbarUpdateProgress.ValueChanged += new System.EventHandler(m_pbarCustom_ValueChanged);
+                m_pbarUpdateProgress.ValueChanged += new System.EventHandler(m_pbarUpdateProgress_ValueChanged);
             }
         }
 
