@@ -210,7 +210,7 @@ namespace UpdatePackage
 
       // The fill is proportional to Value over Maximum, and Minimum is not taken into account. For
       // example, Width 264, Maximum 100 and Value 50 give 132; the cast truncates any fraction.
-      m_Width = (int)(((double)this.Width / (double)Maximum) * Value);
+      m_Width = (int)(((double)this.Width / Maximum) * Value);
 
       // Fills narrower than 5 pixels are not drawn at all, since subtracting 5 below would leave
       // no width.
