@@ -60,7 +60,7 @@ namespace UpdatePackage
     #endregion
 
 
-    #region IDepositPageWizard implementation
+    #region BasePageUC overrides
 
     /// <summary>
     /// called when control is hidden
